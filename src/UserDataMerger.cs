@@ -108,6 +108,7 @@ namespace Whiteboard.Common
 		/// <param name="user">Session ID of the client that sent the message</param>
 		/// <param name="chunk">Byte graph object</param>
 		/// <returns>true if it is complete data, otherwise false</returns>
+		/// <exception cref="ArgumentException">The piece does not fit the announced length</exception>
 		public bool AddChunk(object user, Array chunk) 
 		{
 			bool retVal = false;
@@ -123,10 +124,10 @@ namespace Whiteboard.Common
 					retVal = true;
 				}
 			}
-			catch (ArgumentException) 
+			catch (ArgumentException e) 
 			{
-				//Array copy error
-				retVal = false;
+				//Array copy error: the piece does not fit the data stream, tell the caller
+				throw new ArgumentException("The piece does not fit the announced length of the data stream.", "chunk", e);
 			}
 
 			return retVal;

@@ -46,7 +46,8 @@ namespace Whiteboard.Common.Tests
 		{
 			UserDataMerger merger = new UserDataMerger();
 			merger.CreateUserDataArray("a", 2);
-			Assert.False(merger.AddChunk("a", Piece(1, 2, 3)));
+			Assert.Throws<ArgumentException>(() => merger.AddChunk("a", Piece(1, 2, 3)));
+			Assert.False(merger.AddChunk("a", Piece(1)));
 			merger.CreateUserDataArray("a", 3);
 			Assert.Equal(new byte[3], merger.GetUserDataArray("a"));
 			Assert.True(merger.AddChunk("a", Piece(4, 5, 6)));
