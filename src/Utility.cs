@@ -19,8 +19,7 @@ namespace Whiteboard.Common
 		/// <returns>Length of the header</returns>
 		public static int GetHeaderLength(Byte[] header) 
 		{
-			int del = Constants.WBDELIM.Length;
-			return header.Length + del;
+			return header.Length + Constants.WBDELIM.Length;
 		}
 
 		/// <summary>
