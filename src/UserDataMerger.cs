@@ -79,7 +79,7 @@ namespace Whiteboard.Common
 		{
 			try 
 			{
-				ArrayList list = this.GetUserDataType(user);
+				ArrayList list = this.GetUserDataList(user);
 				list.Clear();
 				list.Add(new byte[length]);
 				list.Add(0);
@@ -112,7 +112,7 @@ namespace Whiteboard.Common
 		public bool AddChunk(object user, Array chunk) 
 		{
 			bool retVal = false;
-			ArrayList list = GetUserDataType(user);
+			ArrayList list = GetUserDataList(user);
 			int index = (int)list[1];
 			try 
 			{
@@ -155,7 +155,7 @@ namespace Whiteboard.Common
 		/// </summary>
 		/// <param name="user">Session ID of the client that sent the message</param>
 		/// <returns>ArrayList type of data stream</returns>
-		private ArrayList GetUserDataType(object user) 
+		private ArrayList GetUserDataList(object user) 
 		{
 			foreach (DictionaryEntry entry in this) 
 			{
@@ -173,7 +173,7 @@ namespace Whiteboard.Common
 		/// <param name="user">Session ID of the client that sent the message</param>
 		public void RemoveUserData(object user) 
 		{
-			ArrayList obj = this.GetUserDataType(user);
+			ArrayList obj = this.GetUserDataList(user);
 			obj[0] = null;
 			obj.Clear();
 			this.Remove(user.ToString());
